@@ -2168,7 +2168,7 @@ public class GameData : MonoBehaviour {
 		// with each part truncated. With both scales at 1, e_atts[3] = 100 and f_atts[2] = 40,
 		// this gives max(1, 30) + 25 = 55.
 		int atkOne = Mathf.Max(1, (int)((e_atts[3] - GetRealDefenceScale(f_atts) * f_atts[2] * GameDefine.CalculateDamageParam_Defence) * 0.5f)) + (int)(e_atts[3] * 0.25f);
-		int atkTwo = Mathf.Max(1, (int)((f_atts[3] - GetRealDefenceScale(e_atts) * e_atts[2] * GameDefine.CalculateDamageParam_Defence) * 0.5f)) + (int)(e_atts[3] * 0.25f);
+		int atkTwo = Mathf.Max(1, (int)((f_atts[3] - GetRealDefenceScale(e_atts) * e_atts[2] * GameDefine.CalculateDamageParam_Defence) * 0.5f)) + (int)(f_atts[3] * 0.25f);
 
 		return new[]{ atkOne, atkTwo };
 	}
