@@ -1,0 +1,22 @@
+public class NpcManager
+{
+	/// <summary>
+	/// Called once a year: every living NPC ages a year, and one past its lifespan dies.
+	/// </summary>
+	public static void CheckNpcLifespan()
+	{
+		for (int i = 0; i < GameData.Npc.Death.Count; i++)
+		{
+			if (GameData.Npc.Death[i] == 0)
+			{
+				GameData.Npc.Age[i]++;
+				if (GameData.Npc.Age[i] > GameData.Npc.Lifespan[i])
+				{
+					GameData.Npc.Death[i] = 1;
+				}
+			}
+		}
+
+		GameData.InitSceneNpcList();
+	}
+}
