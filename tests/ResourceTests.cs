@@ -116,6 +116,7 @@ public class ResourceTests
 	[Fact]
 	public void ListsConvertBothWaysAndABadNumberThrows()
 	{
+		Game.Start();
 		List<long> longs = GameData.ChangeStringListToLongList(new List<string>{ "9876543210", "-3" });
 		Assert.Equal(new long[]{ 9876543210, -3 }, longs);
 		Assert.Equal(new[]{ "9876543210", "-3" }, GameData.ChangeLongListToStringList(longs));

@@ -128,6 +128,7 @@ public class SaveTests
 	[Fact]
 	public void LeaveTimeIsNowInUtcAndTimersAreReadyOnlyOnceTheTimeHasPassed()
 	{
+		Game.Start();
 		GameData.SetLeaveGameTime();
 		DateTime left = DateTime.ParseExact(PlayerPrefs.GetString("LeaveGame_Time"), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
 		Assert.InRange((DateTime.UtcNow - left).TotalSeconds, 0, 5);
