@@ -7,9 +7,6 @@ public class GameTip
 		PlayUIAni_L(type, add, big);
 	}
 
-	/// <summary>
-	/// type 1 贝壳, type 2 灵石.
-	/// </summary>
 	public static void PlayUIAni_L(int type, long add, bool big)
 	{
 		string resource = type == 1 ? "贝壳" : "灵石";

@@ -1,8 +1,5 @@
 public class NpcManager
 {
-	/// <summary>
-	/// Called once a year: every living NPC ages a year, and one past its lifespan dies.
-	/// </summary>
 	public static void CheckNpcLifespan()
 	{
 		for (int i = 0; i < GameData.Npc.Death.Count; i++)
